@@ -1,0 +1,42 @@
+using UnityEngine;
+
+public class ShowCase : MonoBehaviour {
+		
+		bool sc;
+		public GameObject Nextb;
+		public GameObject Previousb;
+		public GameObject Play;
+		Vector3 rot;
+
+		// Use this for initialization
+		void Start () {
+	
+		}
+		
+		// Update is called once per frame
+		void Update () {
+
+		// Applied every frame, starting with sc false. Free view hides the navigation buttons and
+		// turns on camRot.
+		if (sc==false) {
+			
+				Nextb.SetActive(true);
+				Previousb.SetActive(true);
+				Play.SetActive(true);
+				Camera.main.GetComponent<camRot>().enabled=false;
+		}
+
+
+		
+		else if(sc==true){
+				Nextb.SetActive(false);
+				Previousb.SetActive(false);
+				Play.SetActive(false);
+				Camera.main.GetComponent<camRot>().enabled=true;
+		}
+		}
+
+		public void changeView(){
+				sc=!sc;
+		}
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class translation : MonoBehaviour 
+{
+
+	public Animator x;
+
+	void Start()
+	{
+		Invoke ("a", 2f);
+	}
+
+	// Update is called once per frame
+	void Update () {
+		transform.Translate (Vector3.forward * Time.deltaTime*50f);
+	}
+
+	void a()
+	{
+		x.SetBool ("Multiroling",true);
+        }
+}
