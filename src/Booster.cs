@@ -134,10 +134,10 @@ public class Booster : MonoBehaviour
             t = Time.time;
 
 
-        // The offer opens only while gui.MFail and gui.MComp are both false.
+        // The offer opens only while gui1.MFail and gui1.MComp are both false.
         if (BoosterCount == 0 || PlayerPrefs.GetInt("boosts") == 0)
         {
-            if (!gui.MFail && !gui.MComp)
+            if (!gui1.MFail && !gui1.MComp)
             {
                 showBoosterBundle();
             }

@@ -119,7 +119,7 @@ public class Booster1 : MonoBehaviour {
 
 		if (BoosterCount == 0 || PlayerPrefs.GetInt("boosts")==0)
 		{
-			if (!gui.MFail && !gui.MComp) {
+			if (!gui1.MFail && !gui1.MComp) {
 				showBoosterBundle ();
 			}
 		} 

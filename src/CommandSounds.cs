@@ -75,7 +75,7 @@ public class CommandSounds : MonoBehaviour {
    public void TensecsRemaning()
    {
        GetComponent<AudioSource>().clip = tensecRemaining;
-       if (!GetComponent<AudioSource>().isPlaying && !gui.MFail && !gui.MComp)
+       if (!GetComponent<AudioSource>().isPlaying && !gui1.MFail && !gui1.MComp)
        {
            GetComponent<AudioSource>().Play();
        }
@@ -84,7 +84,7 @@ public class CommandSounds : MonoBehaviour {
    public void OneMinuteletf()
    {
        GetComponent<AudioSource>().clip = oneMinLeft;
-       if (!GetComponent<AudioSource>().isPlaying && !gui.MFail && !gui.MComp)
+       if (!GetComponent<AudioSource>().isPlaying && !gui1.MFail && !gui1.MComp)
        {
            GetComponent<AudioSource>().Play();
        }
@@ -93,7 +93,7 @@ public class CommandSounds : MonoBehaviour {
    public void ThirtySecondsLeft()
    {
        GetComponent<AudioSource>().clip = ThirtySecleft;
-       if (!GetComponent<AudioSource>().isPlaying && !gui.MFail && !gui.MComp)
+       if (!GetComponent<AudioSource>().isPlaying && !gui1.MFail && !gui1.MComp)
        {
            GetComponent<AudioSource>().Play();
        }
@@ -120,7 +120,7 @@ public class CommandSounds : MonoBehaviour {
    public void CleaUpMindd()
    {
        GetComponent<AudioSource>().clip = ClearupMind;
-       if (!GetComponent<AudioSource>().isPlaying && !gui.MFail && !gui.MComp)
+       if (!GetComponent<AudioSource>().isPlaying && !gui1.MFail && !gui1.MComp)
        {
 
            GetComponent<AudioSource>().Play();

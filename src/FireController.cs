@@ -47,7 +47,7 @@ public class FireController : MonoBehaviour
            
             wp.Shoot();
             if (wp != null && wp.gameObject.tag == "missilel")
-            { if (wp.Ammo == 0 && !chk3 && !gui.MFail && !gui.MComp)
+            { if (wp.Ammo == 0 && !chk3 && !gui1.MFail && !gui1.MComp)
                 {
                     chk3 = true;
                 }
@@ -107,7 +107,7 @@ public class FireController : MonoBehaviour
         wp.Shoot();
         if (wp != null && wp.gameObject.tag == "missilel")
         {
-            if (wp.Ammo == 0 && !chk3 && !gui.MFail && !gui.MComp)
+            if (wp.Ammo == 0 && !chk3 && !gui1.MFail && !gui1.MComp)
             {
                 Invoke("showMissileBundle", 1);
                 chk3 = true;

@@ -145,6 +145,8 @@ public class JetController : MonoBehaviour
 	}
 	void ResetAnimator()
 	{
+		F16.SetBool("Multiroling", false);
+		F16.SetBool("MultirolingN", false);
 	}
 	void OnDestroy()
 	{	

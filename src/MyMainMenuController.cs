@@ -177,7 +177,7 @@ public class MyMainMenuController : MonoBehaviour
 				PlayerPrefs.SetFloat ("sound", soundBar.fillAmount);
 
 				for (int i = 0; i < Soundaudio.Length; i++) {
-						Soundaudio [i].GetComponent<AudioSource> ().volume = (PlayerPrefs.GetFloat ("sound")) / 0.7f;
+						Soundaudio [i].GetComponent<AudioSource> ().volume = PlayerPrefs.GetFloat ("sound");
 				}
 		}
 

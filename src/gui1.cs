@@ -382,7 +382,7 @@ public class gui1 : MonoBehaviour
 			if (loadingPanel.activeInHierarchy) {
 				SceneManager.LoadScene ("Scene_3Menu");
 			} else if (MissileBundle.activeInHierarchy) {
-				GetComponent<FireController1>().closeMissileBundle();
+				GetComponent<FireController>().closeMissileBundle();
 			}
 		}
 		
