@@ -234,8 +234,9 @@ public static class Scenes
         Make<adInitialize>("Ads");
         Make<rewardedVideo>("Rewards");
         Make("EnemyBase", null, "EnemyBase");
-        var goal = Make("VictoryPoint", null, "MissionComplete");
-        goal.transform.position = new Vector3(0f, 100f, 600f);
+        // Scene_1 to Scene_6 end on a finale target, the "d" missions show their dialog at once.
+        var goal = Application.loadedLevelName.EndsWith("d") ? null : Make("VictoryPoint", null, "MissionComplete");
+        if (goal != null) goal.transform.position = new Vector3(0f, 100f, 600f);
 
         var player = Make("Player", null, "Player");
         player.transform.position = new Vector3(0f, 100f, 0f);
@@ -314,19 +315,18 @@ public static class Scenes
         engine.WingLine1 = Make("WingLine1", player);
         engine.WingLine2 = Make("WingLine2", player);
 
+        var gm = Make("GameManager");
         var boost = Make("BoostButton", top);
         jet.Boost = boost;
-        var booster = boost.AddComponent<Booster1>();
+        var booster = gm.AddComponent<Booster1>();
         booster.BoostTime = 5f;
         booster.BoosterImage = boost.AddComponent<Image>();
         boost.AddComponent<Disable>();
         booster.mb1 = blur;
         booster.BoosterBundle = Make("BoosterBundle", canvas, null, false);
         booster.topBar = top;
-        booster.BoosterSound = boost.AddComponent<AudioSource>();
+        booster.BoosterSound = gm.AddComponent<AudioSource>();
         booster.bst = Label("BoostCount", boost);
-
-        var gm = Make("GameManager");
         var timer = gm.AddComponent<Timer>();
         timer.gameTime = 75f;
         timer.mins = Label("Minutes", top);
@@ -365,8 +365,11 @@ public static class Scenes
         gui.BoostBundle = booster.BoosterBundle;
         gui.guidedMissileNum = 2;
         var finalCam = Make("FinalCam");
-        finalCam.AddComponent<movetowards>();
-        finalCam.AddComponent<look_at_camp>().camp = goal;
+        if (goal != null)
+        {
+            finalCam.AddComponent<movetowards>();
+            finalCam.AddComponent<look_at_camp>().camp = goal;
+        }
         gui.finalCam = finalCam;
         gui.txtCash = Label("CashText", top);
         gui.guided_missile_no = Label("GuidedCount", top);
@@ -405,18 +408,17 @@ public static class Scenes
         var canvas = Make("Canvas");
         var top = Make("TopBar", canvas);
         jet.joystick = Make<Joystick>("Joystick", top).transform;
+        var gm = Make("GameManager");
         var boost = Make("BoostButton", top);
-        var booster = boost.AddComponent<Booster>();
+        var booster = gm.AddComponent<Booster>();
         booster.BoostTime = 5f;
         booster.Forwarddeviation = 20;
         booster.forwardLimit = 40;
         booster.BoosterImage = boost.AddComponent<Image>();
         booster.BoosterBundle = Make("BoosterBundle", canvas, null, false);
         booster.topBar = top;
-        booster.BoosterSound = boost.AddComponent<AudioSource>();
+        booster.BoosterSound = gm.AddComponent<AudioSource>();
         booster.bst = Label("BoostCount", boost);
-
-        var gm = Make("GameManager");
         gm.AddComponent<reload>();
         var pause = gm.AddComponent<Pause>();
         pause.click = Clip("click");

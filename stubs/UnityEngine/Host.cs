@@ -342,6 +342,11 @@ namespace UnityEngine
         // Back to a fresh start, with no scenes, objects, input or preferences (for tests).
         public static void Reset()
         {
+            foreach (var g in objects)
+            {
+                g.destroyed = true;
+                g.components.ForEach(c => c.destroyed = true);
+            }
             scenes.Clear(); calls.Clear(); routines.Clear(); doomed.Clear(); objects.Clear(); Errors.Clear();
             active = pending = -1;
             frame = 0;
