@@ -224,7 +224,7 @@ public class JobTests : PlayTest
         Assert.NotEqual(1f, Get<Renderer>("Beacon").material.color.a);
         Assert.InRange(Find("RadarDish").transform.eulerAngles.y, 1f, 359f);
         Assert.NotNull(Find("Appache"));
-        Do("gui reset", "wait 0.1");
-        Assert.Equal(2, Lines.Count(l => l == "[scene] GamePlay1"));
+        Do("gui reset", "wait 0.1", "click GameManager reloadScene", "wait 0.1");
+        Assert.Equal(3, Lines.Count(l => l == "[scene] GamePlay1"));
     }
 }

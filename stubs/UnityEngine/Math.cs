@@ -46,8 +46,6 @@ namespace UnityEngine
             float d = to.magnitude;
             return d <= maxDistanceDelta || d == 0f ? target : current + to / d * maxDistanceDelta;
         }
-
-        public override string ToString() => $"({x:0.00}, {y:0.00}, {z:0.00})";
     }
 
     public struct Vector4
@@ -148,7 +146,8 @@ namespace UnityEngine
         // The upper bound is exclusive, as in Unity.
         public static int Range(int min, int max) => max > min ? rng.Next(min, max) : min;
 
-        public static float Range(float min, float max) => min + (float)rng.NextDouble() * (max - min);
+        // Both bounds can come out, as in Unity.
+        public static float Range(float min, float max) => min + (float)(rng.Next(int.MaxValue) / (double)(int.MaxValue - 1)) * (max - min);
 
         public static Vector3 insideUnitSphere
         {
