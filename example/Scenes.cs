@@ -265,6 +265,7 @@ public static class Scenes
         var cockpit = Make("CockpitCam", player, "cockpitcam");
         cockpit.AddComponent<Camera>().enabled = false;
         cockpit.AddComponent<CamController>();
+        Make("Pylons", player, "arms");
         var explosion = Host.Prefab(Make("Explosion"));
         Launcher("MissileLauncher", "missilel", player, Projectile("Missile", explosion, 100), 10, 0.5f);
         Launcher("GunLauncher", "gunl", player, Projectile("Bullet", Host.Prefab(Make("MiniExplosion")), 50), 300, 0.1f);

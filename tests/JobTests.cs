@@ -125,6 +125,9 @@ public class JobTests : PlayTest
         Load("Scene_1");
         Do("click GameManager fireStart", "wait 0.5", "click GameManager fireStop");
         Assert.NotEqual("100%", Text("BulletCounter"));
+        int shots = Host.ActiveObjects().Count(g => g.name == "Bullet(Clone)");
+        Do("hit Bullet(Clone) Pylons", "wait 0.1");
+        Assert.Equal(shots, Host.ActiveObjects().Count(g => g.name == "Bullet(Clone)"));
         Do("hit Bullet(Clone) EnemyGroup1", "wait 0.1");
         Assert.Null(Find("EnemyGroup1"));
         Assert.NotNull(Find("MiniExplosion(Clone)"));

@@ -228,7 +228,10 @@ namespace UnityEngine
             g.transform.parent = null;
         }
 
-        internal static void Destroy(GameObject g, float t) => doomed.Add((g, Time.time + t));
+        internal static void Destroy(GameObject g, float t)
+        {
+            if (g) doomed.Add((g, Time.time + t));
+        }
 
         internal static GameObject Clone(GameObject original, Vector3 position, Quaternion rotation)
         {
