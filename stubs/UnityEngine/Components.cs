@@ -163,13 +163,12 @@ namespace UnityEngine.UI
         public Image image => GetComponent<Image>();
     }
 
+    // A slider from 0 to 1, so that its value and normalized value are one.
     public class Slider : Behaviour
     {
         float v;
 
-        public float minValue { get; set; }
-        public float maxValue { get; set; } = 1f;
-        public float value { get => v; set => v = Mathf.Clamp(value, minValue, maxValue); }
-        public float normalizedValue { get => (v - minValue) / (maxValue - minValue); set => this.value = minValue + value * (maxValue - minValue); }
+        public float value { get => v; set => v = Mathf.Clamp(value, 0f, 1f); }
+        public float normalizedValue { get => value; set => this.value = value; }
     }
 }

@@ -31,7 +31,6 @@ namespace UnityEngine
 
         // Where the scripts' prints and the player's view and sound go, one line each.
         public static Action<string> Output = Console.WriteLine;
-        public static readonly List<string> Errors = new List<string>();
         public static bool QuitRequested { get; internal set; }
         static string prefsFile;
 
@@ -142,12 +141,8 @@ namespace UnityEngine
             catch (TargetInvocationException e) { Report(e.InnerException, c, message); return null; }
         }
 
-        static void Report(Exception e, Component c, string where)
-        {
-            string line = $"{e.GetType().Name}: {e.Message} ({c.GetType().Name}.{where} on {c.gameObject.name})";
-            Errors.Add(line);
-            Output("[error] " + line);
-        }
+        static void Report(Exception e, Component c, string where) =>
+            Output($"[error] {e.GetType().Name}: {e.Message} ({c.GetType().Name}.{where} on {c.gameObject.name})");
 
         internal static void Schedule(MonoBehaviour owner, string method, float time, float repeat) =>
             calls.Add(new Call { owner = owner, method = method, at = Time.time + time, repeat = repeat });
@@ -350,7 +345,7 @@ namespace UnityEngine
                 g.destroyed = true;
                 g.components.ForEach(c => c.destroyed = true);
             }
-            scenes.Clear(); calls.Clear(); routines.Clear(); doomed.Clear(); objects.Clear(); Errors.Clear();
+            scenes.Clear(); calls.Clear(); routines.Clear(); doomed.Clear(); objects.Clear();
             active = pending = -1;
             frame = 0;
             realTime = 0f;

@@ -112,11 +112,7 @@ namespace UnityEngine
     {
         public static void Log(object message) => Host.Output(message?.ToString() ?? "Null");
 
-        internal static void LogError(string message)
-        {
-            Host.Errors.Add(message);
-            Host.Output("[error] " + message);
-        }
+        internal static void LogError(string message) => Host.Output("[error] " + message);
     }
 
     public static class GUI
