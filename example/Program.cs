@@ -61,7 +61,7 @@ public static class Program
                 foreach (var g in Host.ActiveObjects()) Console.WriteLine(Describe(g));
                 break;
             case "prefs":
-                foreach (var p in Host.Prefs) Console.WriteLine(p.Key + " = " + Convert.ToString(p.Value, CultureInfo.InvariantCulture));
+                foreach (var p in Host.Prefs) Console.WriteLine(p.Key + " = " + p.Value);
                 break;
             default: Console.WriteLine("unknown command " + w[0]); break;
         }
@@ -99,7 +99,7 @@ public static class Program
         var image = g.GetComponent<Image>();
         var slider = g.GetComponent<Slider>();
         return g.name + (text != null ? ": " + text.text.Replace("\n", " ")
-            : slider != null ? ": " + slider.value.ToString("0.##", CultureInfo.InvariantCulture)
-            : image != null ? ": fill " + image.fillAmount.ToString("0.##", CultureInfo.InvariantCulture) : "");
+            : slider != null ? ": " + slider.value.ToString("0.##")
+            : image != null ? ": fill " + image.fillAmount.ToString("0.##") : "");
     }
 }

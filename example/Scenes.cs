@@ -199,12 +199,11 @@ public static class Scenes
         m.ButtonClick = Clip("click");
     }
 
-    static GameObject Projectile(string name, GameObject explosion, int cash)
+    static GameObject Missile(string name, GameObject explosion)
     {
         var shot = Host.Prefab(Make(name));
-        if (name == "Bullet") shot.AddComponent<Bullet>().miniExplosion = explosion;
-        else shot.AddComponent<missile>().maxExplosion = explosion;
-        shot.AddComponent<CollisionCashChecker>().Amount = cash;
+        shot.AddComponent<missile>().maxExplosion = explosion;
+        shot.AddComponent<CollisionCashChecker>().Amount = 100;
         return shot;
     }
 
@@ -267,9 +266,12 @@ public static class Scenes
         cockpit.AddComponent<CamController>();
         Make("Pylons", player, "arms");
         var explosion = Host.Prefab(Make("Explosion"));
-        Launcher("MissileLauncher", "missilel", player, Projectile("Missile", explosion, 100), 10, 0.5f);
-        Launcher("GunLauncher", "gunl", player, Projectile("Bullet", Host.Prefab(Make("MiniExplosion")), 50), 300, 0.1f);
-        Launcher("GuidedLauncher", "guided", player, Projectile("GuidedMissile", explosion, 100), 0, 1f);
+        var bullet = Host.Prefab(Make("Bullet"));
+        bullet.AddComponent<Bullet>().miniExplosion = Host.Prefab(Make("MiniExplosion"));
+        bullet.AddComponent<CollisionCashChecker>().Amount = 50;
+        Launcher("MissileLauncher", "missilel", player, Missile("Missile", explosion), 10, 0.5f);
+        Launcher("GunLauncher", "gunl", player, bullet, 300, 0.1f);
+        Launcher("GuidedLauncher", "guided", player, Missile("GuidedMissile", explosion), 0, 1f);
 
         for (int i = 1; i <= 2; i++)
         {

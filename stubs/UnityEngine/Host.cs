@@ -216,11 +216,16 @@ namespace UnityEngine
             }
             foreach (var x in all)
             {
-                x.destroyed = true;
-                x.components.ForEach(c => c.destroyed = true);
+                MarkDestroyed(x);
                 objects.Remove(x);
             }
             g.transform.parent = null;
+        }
+
+        static void MarkDestroyed(GameObject g)
+        {
+            g.destroyed = true;
+            g.components.ForEach(c => c.destroyed = true);
         }
 
         internal static void Destroy(GameObject g, float t)
@@ -340,11 +345,7 @@ namespace UnityEngine
         // Back to a fresh start, with no scenes, objects, input or preferences (for tests).
         public static void Reset()
         {
-            foreach (var g in objects)
-            {
-                g.destroyed = true;
-                g.components.ForEach(c => c.destroyed = true);
-            }
+            objects.ForEach(MarkDestroyed);
             scenes.Clear(); calls.Clear(); routines.Clear(); doomed.Clear(); objects.Clear();
             active = pending = -1;
             frame = 0;
