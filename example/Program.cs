@@ -51,6 +51,10 @@ public static class Program
             case "tilt": Host.Tilt(new Vector3(Number(w[1]), Number(w[2]), Number(w[3]))); break;
             case "drag": Drag(Number(w[1]), Number(w[2]), Number(w[3]), Number(w[4])); break;
             case "click": Click(w[1], w[2], w.Length > 3 ? string.Join(" ", w.Skip(3)) : null); break;
+            case "slide":
+                var slider = Active(w[1])?.GetComponent<Slider>();
+                if (slider != null) slider.value = Number(w[2]);
+                break;
             case "gui": Host.PressGui(rest); Host.Step(); break;
             case "hit":
                 var a = Active(w[1]);

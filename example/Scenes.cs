@@ -13,11 +13,11 @@ public static class Scenes
     {
         Host.AddScene("Splash", SplashScene);
         Host.AddScene("menu2", LoaderScene);
+        for (int i = 1; i <= 6; i++) Host.AddScene("Scene_" + i, MissionScene);
         Host.AddScene("Scene_3Menu", MenuScene);
         Host.AddScene("Scene_Store", HangarScene);
         Host.AddScene("storeScene2", StoreScene);
         Host.AddScene("Scene_Levels", LevelsScene);
-        for (int i = 1; i <= 6; i++) Host.AddScene("Scene_" + i, MissionScene);
         for (int i = 1; i <= 6; i++) Host.AddScene("Scene" + i + "d", MissionScene);
         foreach (var name in new[] { "GamePlay1", "scene2", "scene3", "GamePlay3" }) Host.AddScene(name, FlightScene);
     }

@@ -25,7 +25,6 @@ public class rewardedVideo : MonoBehaviour {
 				PlayerPrefs.SetInt ("GetMiss", 0);
 				PlayerPrefs.SetInt ("Missiles", PlayerPrefs.GetInt ("Missiles") + 6);
 				PlayerPrefs.Save ();
-				gui1.instance.GuidedMissile.Ammo = PlayerPrefs.GetInt ("guidedmissile");
 			}
 		}
 	}

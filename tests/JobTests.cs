@@ -100,6 +100,11 @@ public class JobTests : PlayTest
         Assert.Equal((int)jet.sp + "KN", Text("SpeedText"));
         Assert.Equal("100ft", Text("HeightText"));
         Assert.InRange(Find("Player").transform.eulerAngles.y, 5f, 355f);
+        float gain = jet.sp - start;
+        start = jet.sp;
+        Do("slide Throttle 0.2", "wait 1");
+        Assert.Equal(0.2f, Get<Slider>("Throttle").value);
+        Assert.InRange(jet.sp - start, 0f, gain / 2);
         Find("Player").transform.position = new Vector3(0f, 500f, 0f);
         Do("wait 0.05");
         Assert.True(Find("Player").transform.position.y < 400f);

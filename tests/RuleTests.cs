@@ -199,9 +199,10 @@ public class RuleTests : PlayTest
         UnityEngine.Object.Destroy(Find("EnemyGroup1"));
         UnityEngine.Object.Destroy(Find("EnemyGroup2"));
         Do("wait 0.1");
-        Assert.Equal(11, Pref("SavedLevel"));
+        Assert.Equal(7, Pref("SavedLevel"));
         Do("click GameManager next", "wait 0.1");
         Assert.Equal("Scene_Levels", Scene);
+        for (int level = 1; level <= 6; level++) Assert.NotNull(Find("Level" + level));
     }
 
     [Fact]
@@ -231,6 +232,17 @@ public class RuleTests : PlayTest
         Assert.NotNull(Find("GMissileBundle"));
         Do("wait 4.1");
         Assert.Null(Find("GMissileBundle"));
+    }
+
+    [Fact]
+    public void MissileRewardAddsSixMissilesAndKeepsTheGuidedCount()
+    {
+        PlayerPrefs.SetInt("guidedmissile", 2);
+        Load("Scene_6");
+        Assert.Equal("4", Text("GuidedCount"));
+        Do("click GameManager GetMissiles", "click Rewards showRewardedVideo", "wait 0.1");
+        Assert.Equal("4", Text("GuidedCount"));
+        Assert.Equal(6, Pref("Missiles"));
     }
 
     [Fact]
