@@ -176,7 +176,7 @@ public class Booster : MonoBehaviour
         Debug.Log("boosts_hide" + PlayerPrefs.GetInt("boosts"));
         if (BoosterCount > 0)
         {
-            tt = BoostTime;
+            BoostTime = tt;
             RemainingTime = BoostTime;
             BoosterImage.fillAmount = RemainingTime / tt;
         }

@@ -157,6 +157,7 @@ public class Booster1 : MonoBehaviour {
 			// Loads the whole stock against a 5 s scale. For example, 3 boosts give 15 s and a
 			// fill of 3, which Image clamps to full.
 			tt = 5f;
+			BoostTime = tt;
 			RemainingTime = BoosterCount*5;
 			BoosterImage.fillAmount = RemainingTime / tt;
 		}

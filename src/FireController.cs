@@ -49,6 +49,7 @@ public class FireController : MonoBehaviour
             if (wp != null && wp.gameObject.tag == "missilel")
             { if (wp.Ammo == 0 && !chk3 && !gui1.MFail && !gui1.MComp)
                 {
+                    Invoke("showMissileBundle", 1);
                     chk3 = true;
                 }
             }
@@ -136,7 +137,7 @@ public class FireController : MonoBehaviour
 	public void fireStop()
 	{
 		chk = false;
-		fire.transform.localScale= fire.transform.localScale / 1.25f;
+		fire.transform.localScale= tempLocalFireScale;
 
 	}
     public void closeMissileBundle()

@@ -99,6 +99,7 @@ public class JetController : MonoBehaviour
 	void Begin2(int fid, Vector2 pos)
 	{
 		Mag = Vector2.zero;
+		Previous = pos;
 	}
 	
 	void Ended2(int fid, Vector2 pos)

@@ -73,6 +73,7 @@ public class JetController1 : MonoBehaviour {
 	void Begin2(int fid, Vector2 pos)
 	{
 		Mag = Vector2.zero;
+		Previous = pos;
 	}
 	
 	void Ended2(int fid, Vector2 pos)

@@ -401,7 +401,7 @@ public class MyLevelManager : MonoBehaviour {
         loadingPanel.SetActive(true);
 		asyncvar = Application.LoadLevelAsync(name);
 		print("load done" + asyncvar.progress);
-		Load ();
+		StartCoroutine (Load ());
 	}
 
 	IEnumerator Load()

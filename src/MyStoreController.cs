@@ -68,7 +68,7 @@ public class MyStoreController: MonoBehaviour {
 				}
 
 			// Runs every frame. check holds the last direction: after Next the entry before i is
-			// hidden, after Back the entry after i. The else branch expects an entry at i+1.
+			// hidden, after Back the entry after i, if there is one.
 			if (check) {
 				panels [i].SetActive (true);
 				helis [i].SetActive (true);
@@ -78,9 +78,11 @@ public class MyStoreController: MonoBehaviour {
 				}
 			}else{
 				panels [i].SetActive (true);
-				panels [i + 1].SetActive (false);
 				helis [i].SetActive (true);
-				helis [i + 1].SetActive (false);
+				if (i + 1 < helis.Length) {
+					panels [i + 1].SetActive (false);
+					helis [i + 1].SetActive (false);
+				}
 			}
 
 

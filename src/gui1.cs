@@ -168,7 +168,7 @@ public class gui1 : MonoBehaviour
 			}
 		}
 
-		if (SceneManager.GetActiveScene().name == "Scene4d" && JetController.Landed == true && Player.GetComponent<JetController>().sp < 10f)  {
+		if (SceneManager.GetActiveScene().name.EndsWith ("d") && JetController.Landed == true && Player.GetComponent<JetController>().sp < 10f)  {
         
 				if (GameObject.FindGameObjectWithTag("EnemyBase") == null && MF.activeInHierarchy == false && flag == false && MissileBundle.activeInHierarchy == false && GMissileBundle.activeInHierarchy == false)
 				{

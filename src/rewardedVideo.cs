@@ -25,6 +25,7 @@ public class rewardedVideo : MonoBehaviour {
 				PlayerPrefs.SetInt ("GetMiss", 0);
 				PlayerPrefs.SetInt ("Missiles", PlayerPrefs.GetInt ("Missiles") + 6);
 				PlayerPrefs.Save ();
+				GameObject.FindGameObjectWithTag ("missilel").GetComponent<WeaponLauncher> ().Ammo += 6;
 			}
 		}
 	}

@@ -72,6 +72,8 @@ public class RuleTests : PlayTest
         Do("click StoreController next", "wait 0.2", "click StoreController btnBack", "wait 0.1");
         Assert.NotNull(Find("Typhoon"));
         Assert.Null(Find("Su35"));
+        Do("click StoreController previous", "wait 0.2");
+        Assert.DoesNotContain(Lines, l => l.StartsWith("[error]"));
     }
 
     [Fact]
@@ -259,6 +261,8 @@ public class RuleTests : PlayTest
         Assert.Equal("0%", Get<FireController>("GameManager").MissileCounter.text);
         Assert.NotNull(Find("MissileBundle"));
         Assert.Equal(0f, Time.timeScale);
+        Do("click GameManager GetMissiles", "click Rewards showRewardedVideo", "wait 0.1");
+        Assert.Equal("50%", Get<FireController>("GameManager").MissileCounter.text);
         Do("key Escape");
         Assert.Null(Find("MissileBundle"));
         Assert.Equal(1f, Time.timeScale);
@@ -269,7 +273,7 @@ public class RuleTests : PlayTest
     {
         PlayerPrefs.SetInt("boosts", 0);
         Load("Scene_1");
-        Do("click GameManager BoostStart");
+        Do("click GameManager BoostStart", "click GameManager BoostStop");
         Assert.NotNull(Find("BoosterBundle"));
         Assert.Null(Find("TopBar"));
         Assert.Equal(0f, Time.timeScale);
@@ -278,10 +282,16 @@ public class RuleTests : PlayTest
         Assert.NotNull(Find("TopBar"));
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal(2, Get<Booster1>("GameManager").BoosterCount);
+        Do("click GameManager BoostStart", "wait 1");
+        Assert.Equal(2, Pref("boosts"));
 
+        PlayerPrefs.SetInt("boosts", 0);
         Load("GamePlay1");
-        Do("click GameManager BoostStart", "wait 0.5");
+        Do("click GameManager BoostStart", "click GameManager BoostStop");
+        PlayerPrefs.SetInt("boosts", 2);
+        Do("click GameManager HideBoosterBundle", "click GameManager BoostStart", "wait 0.5");
         Assert.InRange(Find("Player").transform.localPosition.z, 5f, 35f);
+        Assert.Equal(2, Pref("boosts"));
         Do("click GameManager BoostStop", "wait 3");
         Assert.InRange(Find("Player").transform.localPosition.z, 0f, 5f);
     }
