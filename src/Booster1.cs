@@ -158,7 +158,7 @@ public class Booster1 : MonoBehaviour {
 			// fill of 3, which Image clamps to full.
 			tt = 5f;
 			BoostTime = tt;
-			RemainingTime = BoosterCount*5;
+			RemainingTime = BoosterCount*tt;
 			BoosterImage.fillAmount = RemainingTime / tt;
 		}
 		BoosterBundle.SetActive (false);

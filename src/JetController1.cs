@@ -3,7 +3,7 @@ using UnityEngine;
 public class JetController1 : MonoBehaviour {
 
 	Vector3 rot,srot;
-	new Vector3 input;
+	Vector3 input;
 
 	public  Texture roll;
 	public float UpperY;

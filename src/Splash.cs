@@ -18,9 +18,7 @@ public class Splash: MonoBehaviour {
 		void Update(){
 				if (asyncvar != null) {
 						// progress runs from 0 to 1, so the bar's x scale runs from 0 to 2.
-						double a = asyncvar.progress * 2;
-
-						bar.localScale = new Vector3 ((float)a, bar.localScale.y, bar.localScale.z);
+						bar.localScale = new Vector3 (asyncvar.progress * 2, bar.localScale.y, bar.localScale.z);
 				}
 		}
 		

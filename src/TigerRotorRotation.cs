@@ -14,11 +14,11 @@ public class TigerRotorRotation : MonoBehaviour {
 		// z wins over x. Rotation is about y only when neither is set. speed is in degrees per
 		// second.
 		if (z) 
-			base.transform.Rotate (0f, 0f, Time.deltaTime * (float)this.speed);
+			transform.Rotate (0f, 0f, Time.deltaTime * speed);
 
 		else if(x)
-			base.transform.Rotate (Time.deltaTime * (float)this.speed, 0f, 0f);
+			transform.Rotate (Time.deltaTime * speed, 0f, 0f);
 		else
-			base.transform.Rotate (0f, Time.deltaTime * (float)this.speed, 0f);
+			transform.Rotate (0f, Time.deltaTime * speed, 0f);
 	}
 }

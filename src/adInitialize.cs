@@ -25,7 +25,6 @@ public class adInitialize : MonoBehaviour
         // reset here each time this object wakes.
         Time.timeScale = 1;
 
-        AdsManager _ads = AdsManager.Instance;
         // The flag is static, so it survives scene reloads and this setup runs only on the first
         // Awake. It is cleared only after every call below, so a throw partway leaves it true and
         // the next Awake repeats the whole setup.
