@@ -1,21 +1,21 @@
 using UnityEngine;
 
 /// <summary>
-/// Timed boost drawn from a stock saved under "boosts". Each full tt seconds of boosting spends one
-/// boost, and when none are left, BoostStart pauses the game and shows BoosterBundle.
+/// Timed boost drawn from a stock saved under "boosts". Each fullBoostTime seconds of boosting spends
+/// one boost, and when none are left, BoostStart pauses the game and shows BoosterBundle.
 /// </summary>
 public class Booster : MonoBehaviour
 {
     public float BoostTime;
     private float elapsed;
-    private float t;
+    private float boostStart;
     public float RemainingTime;
     bool boost;
     public GameObject Player;
     public int Forwarddeviation;
     public int forwardLimit;
     public UnityEngine.UI.Image BoosterImage;
-    float tt;
+    float fullBoostTime;
     public MotionBlur mb1, mb2;
     public int BoosterCount;
 
@@ -39,9 +39,9 @@ public class Booster : MonoBehaviour
         BoosterCount = PlayerPrefs.GetInt("boosts");
 
 
-        // tt keeps the full length of one boost, while BoostTime becomes the leftover after
-        // BoostStop. The fill is RemainingTime/tt, so 3 s left of 5 shows 0.6.
-        tt = BoostTime;
+        // fullBoostTime keeps the full length of one boost, while BoostTime becomes the leftover
+        // after BoostStop. The fill is RemainingTime/fullBoostTime, so 3 s left of 5 shows 0.6.
+        fullBoostTime = BoostTime;
         RemainingTime = BoostTime;
 
         mb1 = Camera.main.GetComponent<MotionBlur>();
@@ -53,7 +53,7 @@ public class Booster : MonoBehaviour
         }
         else
         {
-            BoosterImage.fillAmount = RemainingTime / tt;
+            BoosterImage.fillAmount = RemainingTime / fullBoostTime;
         }
     }
 
@@ -61,7 +61,7 @@ public class Booster : MonoBehaviour
     {
         if (RemainingTime > 0)
         {
-            BoosterImage.fillAmount = RemainingTime / tt;
+            BoosterImage.fillAmount = RemainingTime / fullBoostTime;
         }
         else if (RemainingTime <= 0)
         {
@@ -72,9 +72,9 @@ public class Booster : MonoBehaviour
 
         if (boost)
         {
-            // t is when boosting last began and BoostTime the seconds left at that moment, so
-            // stopping and restarting resumes the same boost.
-            elapsed = Time.time - t;
+            // boostStart is when boosting last began and BoostTime the seconds left at that moment,
+            // so stopping and restarting resumes the same boost.
+            elapsed = Time.time - boostStart;
             RemainingTime = BoostTime - elapsed;
         }
 
@@ -90,7 +90,7 @@ public class Booster : MonoBehaviour
         else if (RemainingTime <= 0.1 && BoosterCount > 0)
         {
             // Runs whether or not boost is held. Within 0.1 s of the end, it spends one boost from
-            // both the counter and PlayerPrefs, and if any remain, the timer refills to a full tt.
+            // both the counter and PlayerPrefs, and if any remain, the timer refills to fullBoostTime.
             BoosterCount--;
             if (PlayerPrefs.GetInt("boosts") > 0)
             {
@@ -100,9 +100,9 @@ public class Booster : MonoBehaviour
             }
             if (BoosterCount > 0)
             {
-                BoostTime = tt;
+                BoostTime = fullBoostTime;
                 RemainingTime = BoostTime;
-                t = Time.time;
+                boostStart = Time.time;
             }
         }
 
@@ -131,7 +131,7 @@ public class Booster : MonoBehaviour
     public void BoostStart()
     {
             boost = true;
-            t = Time.time;
+            boostStart = Time.time;
 
 
         // The offer opens only while gui1.MFail and gui1.MComp are both false.
@@ -176,9 +176,9 @@ public class Booster : MonoBehaviour
         Debug.Log("boosts_hide" + PlayerPrefs.GetInt("boosts"));
         if (BoosterCount > 0)
         {
-            BoostTime = tt;
+            BoostTime = fullBoostTime;
             RemainingTime = BoostTime;
-            BoosterImage.fillAmount = RemainingTime / tt;
+            BoosterImage.fillAmount = RemainingTime / fullBoostTime;
         }
         BoosterBundle.SetActive(false);
         topBar.SetActive(true);

@@ -7,14 +7,14 @@ using UnityEngine;
 public class Booster1 : MonoBehaviour {
 	public float BoostTime;
 	private float elapsed;
-	private float t;
+	private float boostStart;
 	public float RemainingTime;
 	bool boost;
 	public GameObject Player;
 	public int Forwarddeviation;
 	public int forwardLimit;
 	public UnityEngine.UI.Image BoosterImage;
-	float tt;
+	float fullBoostTime;
 	public MotionBlur mb1,mb2;
 	public int BoosterCount;
 
@@ -37,7 +37,7 @@ public class Booster1 : MonoBehaviour {
 		BoosterCount = PlayerPrefs.GetInt ("boosts");
 
 
-		tt = BoostTime;
+		fullBoostTime = BoostTime;
 		RemainingTime = BoostTime;
 
 		Invoke ("MBactive", 1f);
@@ -46,7 +46,7 @@ public class Booster1 : MonoBehaviour {
 			BoosterImage.fillAmount = 0;
 			RemainingTime = 0;
 		} else {
-			BoosterImage.fillAmount = RemainingTime / tt;
+			BoosterImage.fillAmount = RemainingTime / fullBoostTime;
 		}
 	}
 
@@ -58,7 +58,7 @@ public class Booster1 : MonoBehaviour {
 	{
 		if (RemainingTime > 0) 
 		{
-			BoosterImage.fillAmount = RemainingTime/tt;
+			BoosterImage.fillAmount = RemainingTime/fullBoostTime;
 		}
 		else if (RemainingTime <= 0 ) 
 		{
@@ -69,7 +69,7 @@ public class Booster1 : MonoBehaviour {
 
 		if (boost) 
 		{					
-			elapsed = Time.time - t;
+			elapsed = Time.time - boostStart;
 			RemainingTime = BoostTime - elapsed;
 
 		}
@@ -93,9 +93,9 @@ public class Booster1 : MonoBehaviour {
 				Debug.Log ("boosts_cycle" + PlayerPrefs.GetInt ("boosts"));
 			}
 			if (BoosterCount > 0) {
-				BoostTime = tt;
+				BoostTime = fullBoostTime;
 				RemainingTime = BoostTime;
-				t = Time.time;
+				boostStart = Time.time;
 			}
 		}
 
@@ -114,7 +114,7 @@ public class Booster1 : MonoBehaviour {
 	{
 		 
 		boost = true;
-		t = Time.time;
+		boostStart = Time.time;
 
 
 		if (BoosterCount == 0 || PlayerPrefs.GetInt("boosts")==0)
@@ -156,10 +156,10 @@ public class Booster1 : MonoBehaviour {
 		if (BoosterCount > 0) {
 			// Loads the whole stock against a 5 s scale. For example, 3 boosts give 15 s and a
 			// fill of 3, which Image clamps to full.
-			tt = 5f;
-			BoostTime = tt;
-			RemainingTime = BoosterCount*tt;
-			BoosterImage.fillAmount = RemainingTime / tt;
+			fullBoostTime = 5f;
+			BoostTime = fullBoostTime;
+			RemainingTime = BoosterCount*fullBoostTime;
+			BoosterImage.fillAmount = RemainingTime / fullBoostTime;
 		}
 		BoosterBundle.SetActive (false);
 		topBar.SetActive (true);

@@ -3,12 +3,12 @@ using UnityEngine;
 public class CamController : MonoBehaviour {
 
 	private	Vector3 rot, input;
-	private float temp;
+	private float startZ;
 
 	void Start () 
 	{
 		rot = transform.localEulerAngles;
-		temp = transform.localPosition.z;
+		startZ = transform.localPosition.z;
 	}
 	
 	void Update () 
@@ -43,7 +43,7 @@ public class CamController : MonoBehaviour {
 			
 			else if(input.y<0.35f || input.y>-0.35f || input.x<0.35f || input.x>-0.35f)
 			{
-			transform.localPosition= new Vector3(transform.localPosition.x,transform.localPosition.y,Mathf.Lerp(transform.localPosition.z,temp,Time.deltaTime*3f));	
+			transform.localPosition= new Vector3(transform.localPosition.x,transform.localPosition.y,Mathf.Lerp(transform.localPosition.z,startZ,Time.deltaTime*3f));	
 			}
 		}
 

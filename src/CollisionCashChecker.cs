@@ -3,7 +3,7 @@ using UnityEngine;
 public class CollisionCashChecker : MonoBehaviour
 {
     public int Amount;
-    bool chk;
+    bool paid;
     void Start()
     {
 
@@ -18,12 +18,12 @@ public class CollisionCashChecker : MonoBehaviour
 
     void OnCollisionEnter(Collision collision)
     {
-        // chk limits the payout to the first EnemyJet hit on this object, and cash counts from 0
+        // paid limits the payout to the first EnemyJet hit on this object, and cash counts from 0
         // if unset.
-        if(collision.gameObject.tag == "EnemyJet" && !chk)
+        if(collision.gameObject.tag == "EnemyJet" && !paid)
         {
             PlayerPrefs.SetInt("cash", PlayerPrefs.GetInt("cash", 0) + Amount);
-            chk = true;
+            paid = true;
         }
     }
 }

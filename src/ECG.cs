@@ -1,11 +1,11 @@
 using UnityEngine;
 
 public class ECG : MonoBehaviour {
-	float t;
+	float lastJump;
 	public float delay, Lower_val, Upper_val,zMovementSpeed=5;
 	// Use this for initialization
 	void Start () {
-		t = Time.time;
+		lastJump = Time.time;
 		Destroy(gameObject, 10);
 	}
 	
@@ -21,9 +21,9 @@ public class ECG : MonoBehaviour {
 		Upper_val = 0;
         }
 		transform.Translate(Vector3.right *Time.deltaTime *zMovementSpeed);
-		if(Time.time > t+delay){
+		if(Time.time > lastJump+delay){
 			transform.position = new Vector3(transform.position.x, Random.Range(Lower_val, Upper_val), transform.position.z);
-			t = Time.time;
+			lastJump = Time.time;
 		}
 		
 	}

@@ -203,7 +203,7 @@ public class EnemyJetAI : MonoBehaviour {
             transform.localPosition = new Vector3(transform.localPosition.x, UpperY-0.1f, transform.localPosition.z);
     
     }
-    int p;
+    int lastMove;
 	void Decision()
 	{
 		int r = Random.Range(0,8);
@@ -212,7 +212,7 @@ public class EnemyJetAI : MonoBehaviour {
 		{
             print("....1");
             R =true;
-            if (p == 2 || p == 7 || p == 0)
+            if (lastMove == 2 || lastMove == 7 || lastMove == 0)
             {
                 jet.SetBool("Multiroling", true);
                 if (jet.GetBool("Multiroling"))
@@ -223,7 +223,7 @@ public class EnemyJetAI : MonoBehaviour {
 		{
             print("....2");
             RU =true;
-            if (p == 2 || p == 7 || p == 0)
+            if (lastMove == 2 || lastMove == 7 || lastMove == 0)
             {
                 jet.SetBool("Multiroling", true);
                 if (jet.GetBool("Multiroling"))
@@ -239,7 +239,7 @@ public class EnemyJetAI : MonoBehaviour {
 		{
             print("....4");
             LU =true;
-            if (p == 1 || p == 5 || p == 6)
+            if (lastMove == 1 || lastMove == 5 || lastMove == 6)
             {
                 jet.SetBool("MultirolingN", true);
                 if (jet.GetBool("MultirolingN"))
@@ -250,7 +250,7 @@ public class EnemyJetAI : MonoBehaviour {
 		{
             print("....5");
             RU =true;
-            if (p == 2 || p == 7 || p == 0)
+            if (lastMove == 2 || lastMove == 7 || lastMove == 0)
             {
                 jet.SetBool("Multiroling", true);
                 if (jet.GetBool("Multiroling"))
@@ -262,7 +262,7 @@ public class EnemyJetAI : MonoBehaviour {
 		{
             print("....6");
             RU =true;
-            if (p == 2 || p == 7 || p == 0)
+            if (lastMove == 2 || lastMove == 7 || lastMove == 0)
             {
                 jet.SetBool("Multiroling", true);
                 if (jet.GetBool("Multiroling"))
@@ -274,7 +274,7 @@ public class EnemyJetAI : MonoBehaviour {
         {
             print("....7");
             LU = true;
-            if (p == 1 || p == 5 || p == 6)
+            if (lastMove == 1 || lastMove == 5 || lastMove == 6)
             {
                 jet.SetBool("MultirolingN", true);
                 if (jet.GetBool("MultirolingN"))
@@ -286,7 +286,7 @@ public class EnemyJetAI : MonoBehaviour {
         {
             print("....0");
             LU = true;
-            if (p == 1 || p == 5 || p == 6)
+            if (lastMove == 1 || lastMove == 5 || lastMove == 6)
             {
                 jet.SetBool("MultirolingN", true);
                 if (jet.GetBool("MultirolingN"))
@@ -294,7 +294,7 @@ public class EnemyJetAI : MonoBehaviour {
             }
 
         }
-        p = r;
+        lastMove = r;
       
     }
     void delay()

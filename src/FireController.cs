@@ -8,14 +8,14 @@ public class FireController : MonoBehaviour
 
     public bool chk;
     public UnityEngine.UI.Text bulletCounter, MissileCounter;
-    float temp, temp2;
+    float fullGunAmmo, fullMissileAmmo;
     public int missileNum;
-    bool chk2;
+    bool lowMissileBlink;
     public GameObject leftmissile, Rightmissile;
-    private float t;
+    private float lastMissileShot;
     public GameObject topBar;
     Vector3 tempLocalFireScale;
-    bool chk3;
+    bool missileBundleOffered;
     public GameObject MissileBundle;
     void Start()
     {
@@ -23,9 +23,9 @@ public class FireController : MonoBehaviour
         GameObject.FindGameObjectWithTag("missilel").GetComponent<WeaponLauncher>().Ammo += PlayerPrefs.GetInt("Missiles", 0);
         this.Bullet.transform.localScale *= 1.25f;
         wp = GameObject.FindGameObjectWithTag("gunl").GetComponent<WeaponLauncher>();
-        temp = GameObject.FindGameObjectWithTag("gunl").GetComponent<WeaponLauncher>().Ammo;
-        temp2 = GameObject.FindGameObjectWithTag("missilel").GetComponent<WeaponLauncher>().Ammo;
-        t = Time.time;
+        fullGunAmmo = GameObject.FindGameObjectWithTag("gunl").GetComponent<WeaponLauncher>().Ammo;
+        fullMissileAmmo = GameObject.FindGameObjectWithTag("missilel").GetComponent<WeaponLauncher>().Ammo;
+        lastMissileShot = Time.time;
         tempLocalFireScale = fire.transform.localScale;
     }
 
@@ -47,17 +47,17 @@ public class FireController : MonoBehaviour
            
             wp.Shoot();
             if (wp != null && wp.gameObject.tag == "missilel")
-            { if (wp.Ammo == 0 && !chk3 && !gui1.MFail && !gui1.MComp)
+            { if (wp.Ammo == 0 && !missileBundleOffered && !gui1.MFail && !gui1.MComp)
                 {
                     Invoke("showMissileBundle", 1);
-                    chk3 = true;
+                    missileBundleOffered = true;
                 }
             }
             if (wp != null && wp.gameObject.tag == "missilel" && wp.Ammo  > 0 )
             {
-                if (Time.time > t + wp.FireRate)
+                if (Time.time > lastMissileShot + wp.FireRate)
                 {
-                    t = Time.time;
+                    lastMissileShot = Time.time;
 
                     print("previous" + PlayerPrefs.GetInt("Missiles"));
                     if (PlayerPrefs.GetInt("Missiles")> 0)
@@ -68,16 +68,16 @@ public class FireController : MonoBehaviour
        }
         if (GameObject.FindGameObjectWithTag("Player") != null)
         {
-            bulletCounter.text = (GameObject.FindGameObjectWithTag("gunl").GetComponent<WeaponLauncher>().Ammo / temp * 100).ToString() + "%";
-            MissileCounter.text = ((int)(GameObject.FindGameObjectWithTag("missilel").GetComponent<WeaponLauncher>().Ammo / temp2 * 100)).ToString() + "%";
+            bulletCounter.text = (GameObject.FindGameObjectWithTag("gunl").GetComponent<WeaponLauncher>().Ammo / fullGunAmmo * 100).ToString() + "%";
+            MissileCounter.text = ((int)(GameObject.FindGameObjectWithTag("missilel").GetComponent<WeaponLauncher>().Ammo / fullMissileAmmo * 100)).ToString() + "%";
         }
-        if (chk2 == false && GameObject.FindGameObjectWithTag("Player") != null && ((GameObject.FindGameObjectWithTag("missilel").GetComponent<WeaponLauncher>().Ammo / temp2) * 100 <= 20))
+        if (lowMissileBlink == false && GameObject.FindGameObjectWithTag("Player") != null && ((GameObject.FindGameObjectWithTag("missilel").GetComponent<WeaponLauncher>().Ammo / fullMissileAmmo) * 100 <= 20))
         {
             leftmissile.GetComponent<Animator>().SetBool("blink", true);
             Rightmissile.GetComponent<Animator>().SetBool("blink", true);
-            chk2 = true;
+            lowMissileBlink = true;
         }
-        if(GameObject.FindGameObjectWithTag("Player") != null && ((GameObject.FindGameObjectWithTag("missilel").GetComponent<WeaponLauncher>().Ammo / temp2) * 100 <=0))
+        if(GameObject.FindGameObjectWithTag("Player") != null && ((GameObject.FindGameObjectWithTag("missilel").GetComponent<WeaponLauncher>().Ammo / fullMissileAmmo) * 100 <=0))
         {
             leftmissile.SetActive(false);
             Rightmissile.SetActive(false);
@@ -108,17 +108,17 @@ public class FireController : MonoBehaviour
         wp.Shoot();
         if (wp != null && wp.gameObject.tag == "missilel")
         {
-            if (wp.Ammo == 0 && !chk3 && !gui1.MFail && !gui1.MComp)
+            if (wp.Ammo == 0 && !missileBundleOffered && !gui1.MFail && !gui1.MComp)
             {
                 Invoke("showMissileBundle", 1);
-                chk3 = true;
+                missileBundleOffered = true;
             }
         }
         if (wp != null && wp.gameObject.tag == "missilel" && wp.Ammo > 0)
         {
-            if (Time.time > t + wp.FireRate)
+            if (Time.time > lastMissileShot + wp.FireRate)
             {
-                t = Time.time;
+                lastMissileShot = Time.time;
 
                 print("previous" + PlayerPrefs.GetInt("Missiles"));
                 if (PlayerPrefs.GetInt("Missiles") > 0)
@@ -143,7 +143,7 @@ public class FireController : MonoBehaviour
     public void closeMissileBundle()
     {
         MissileBundle.SetActive(false);
-        chk3 = false;
+        missileBundleOffered = false;
         wp.Ammo = PlayerPrefs.GetInt("Missiles");
 
         Time.timeScale = 1;

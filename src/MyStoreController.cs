@@ -20,7 +20,7 @@ public class MyStoreController: MonoBehaviour {
 		public GameObject[] helis;
 		public GameObject[] panels;
 		int i;
-		bool chk=false;
+		bool switching=false;
 
 		public Text dollartext;
 		public  GameObject play,buy,price;
@@ -31,7 +31,7 @@ public class MyStoreController: MonoBehaviour {
 
 		public Text JetName,JetDes,jetPrice;
 		public  GameObject PurchaseBundle,NextButton,PreviousButton;
-		bool check= true;
+		bool lastWasNext= true;
 		void Awake()
 		{
 		}
@@ -67,9 +67,9 @@ public class MyStoreController: MonoBehaviour {
 						
 				}
 
-			// Runs every frame. check holds the last direction: after Next the entry before i is
-			// hidden, after Back the entry after i, if there is one.
-			if (check) {
+			// Runs every frame. lastWasNext holds the last direction: after Next the entry before i
+			// is hidden, after Back the entry after i, if there is one.
+			if (lastWasNext) {
 				panels [i].SetActive (true);
 				helis [i].SetActive (true);
 				if (i > 0) {
@@ -96,7 +96,7 @@ public class MyStoreController: MonoBehaviour {
 		{
 			AudioSource.PlayClipAtPoint(ButtonClick,Camera.main.transform.position,PlayerPrefs.GetFloat("sound"));
 				
-				check=true;
+				lastWasNext=true;
 				if (i + 1 < helis.Length) 
 				{
 					
@@ -111,7 +111,7 @@ public class MyStoreController: MonoBehaviour {
 		{
 			AudioSource.PlayClipAtPoint(ButtonClick,Camera.main.transform.position,PlayerPrefs.GetFloat("sound"));
 				
-				check=false;
+				lastWasNext=false;
 				if (i > 0) 
 				{
 					
@@ -122,8 +122,8 @@ public class MyStoreController: MonoBehaviour {
 		}
 
 		public void next(){
-				// chk blocks repeat presses during the 0.1 s delay. next2 and next3 clear it.
-				if (!chk) {
+				// switching blocks repeat presses during the 0.1 s delay. next2 and next3 clear it.
+				if (!switching) {
 				AudioSource.PlayClipAtPoint(ButtonClick,Camera.main.transform.position,PlayerPrefs.GetFloat("sound"));
 						
 						boost = true;
@@ -134,7 +134,7 @@ public class MyStoreController: MonoBehaviour {
 								Invoke ("next3", 0.1f);
 						}
 						Invoke ("helicheker", 0.1f);
-						chk = true;
+						switching = true;
 				}
 
 
@@ -146,7 +146,7 @@ public class MyStoreController: MonoBehaviour {
 				i = i + 1;
 				helis [i].SetActive (true);
 				panels [i].SetActive (true);
-				chk = false;
+				switching = false;
 
 		}
 
@@ -156,11 +156,11 @@ public class MyStoreController: MonoBehaviour {
 				i = 0;
 				helis [i].SetActive (true);
 				panels [i].SetActive (true);
-				chk = false;
+				switching = false;
 		}
 
 		public void previous(){
-				if (!chk) {
+				if (!switching) {
 				AudioSource.PlayClipAtPoint(ButtonClick,Camera.main.transform.position,PlayerPrefs.GetFloat("sound"));
 						
 						// With 11 entries, previous at i=0 goes to 10 through previous3.
@@ -170,7 +170,7 @@ public class MyStoreController: MonoBehaviour {
 						Invoke ("previous3", 0.1f);
 						}
 						Invoke ("helicheker", 0.1f);
-						chk = true;
+						switching = true;
 				}
 
 		}
@@ -181,7 +181,7 @@ public class MyStoreController: MonoBehaviour {
 				i = i - 1;
 				helis [i].SetActive (true);
 				panels [i].SetActive (true);
-				chk = false;
+				switching = false;
 		}
 
 		void previous3(){
@@ -190,7 +190,7 @@ public class MyStoreController: MonoBehaviour {
 				i = helis.Length-1;
 				helis [i].SetActive (true);
 				panels [i].SetActive (true);
-				chk = false;
+				switching = false;
 		}
 
 		/// <summary>

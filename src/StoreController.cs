@@ -5,7 +5,7 @@ public class StoreController : MonoBehaviour
 {
     public GameObject[] helis;
     int i;
-    bool chk;
+    bool switching;
     public Text dollartext;
     public GameObject play;
     public GameObject buy;
@@ -67,9 +67,9 @@ public class StoreController : MonoBehaviour
     }
     public void next()
     {
-        // chk locks out further next/previous presses until the swap at 1.7 s clears it, so only
+        // switching locks out further next/previous presses until the swap at 1.7 s clears it, so only
         // one transition is ever pending.
-        if (chk == false)
+        if (switching == false)
         {
             // The sound preference is the volume, and GetFloat returns 0 when the key is unset,
             // which makes the click silent.
@@ -84,7 +84,7 @@ public class StoreController : MonoBehaviour
             // This runs at 2.25 s, after the 1.7 s swap has changed i, so the labels and buttons
             // describe the newly shown jet.
             Invoke("helicheker", 2.25f);
-            chk = true;
+            switching = true;
 
         }
     }
@@ -100,7 +100,7 @@ public class StoreController : MonoBehaviour
         helis[i].transform.localPosition = new Vector3(0, 0, -300);
         boostin = true;
         Invoke("disboolin", 1f);
-        chk = false;
+        switching = false;
     }
     void next3()
     {
@@ -113,11 +113,11 @@ public class StoreController : MonoBehaviour
         helis[i].transform.localPosition = new Vector3(0, 0, -300);
         boostin = true;
         Invoke("disboolin", 1f);
-        chk = false;
+        switching = false;
     }
     public void previous()
     {
-        if (chk == false)
+        if (switching == false)
         {
             AudioSource.PlayClipAtPoint(ButtonClick, Camera.main.transform.position, PlayerPrefs.GetFloat("sound"));
 
@@ -130,7 +130,7 @@ public class StoreController : MonoBehaviour
 
             Invoke("helicheker", 2.25f);
 
-            chk = true;
+            switching = true;
 
         }
     }
@@ -144,7 +144,7 @@ public class StoreController : MonoBehaviour
         helis[i].transform.localPosition = new Vector3(0, 0, -300);
         boostin = true;
         Invoke("disboolin", 1f);
-        chk = false;
+        switching = false;
     }
     void previous3()
     {
@@ -156,7 +156,7 @@ public class StoreController : MonoBehaviour
         helis[i].transform.localPosition = new Vector3(0, 0, -300);
         boostin = true;
         Invoke("disboolin", 1f);
-        chk = false;
+        switching = false;
     }
     /// <summary>
     /// Index 0 is always playable and has no price. Indices 1 to 10 each read their own unlock key,

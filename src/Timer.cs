@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class Timer: MonoBehaviour
 {
     private float elapsed;
-    private float t;
+    private float startTime;
     public float gameTime ;
     public float RemainingTime;
     public Text mins;
@@ -16,13 +16,13 @@ public class Timer: MonoBehaviour
     {
         // The countdown is measured from the time this component starts, not from the start of the
         // scene.
-        t = Time.time;
+        startTime = Time.time;
     }
 
     // Update is called once per frame
     void Update()
     {
-        elapsed = Time.time- t;
+        elapsed = Time.time- startTime;
 
         RemainingTime =  gameTime - elapsed;
 

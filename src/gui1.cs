@@ -22,7 +22,7 @@ public class gui1 : MonoBehaviour
 	public GameObject PauseMenu;
 	public GameObject gamePlay;
 	public GameObject TopBar;
-    private bool flag;
+    private bool missionEnded;
     public static bool MFail ;
 	public static bool MComp;
     public WeaponLauncher GuidedMissile;
@@ -33,11 +33,11 @@ public class gui1 : MonoBehaviour
 	public GameObject BoostBundle ;
 	public int guidedMissileNum;
 	public Animator Filler ;
-	private float t ;
+	private float lastGuidedShot ;
 
 	private bool chk ;
-	private bool chk2 ;
-	private bool Pchk ;
+	private bool oneRemainingCued ;
+	private bool timeStopped ;
 
 	public GameObject finalCam;
     public GameObject Crshr;
@@ -81,7 +81,7 @@ public class gui1 : MonoBehaviour
 		MComp = false ;
 		MFail = false ;
 		p = false ;
-		t = Time.time ; 
+		lastGuidedShot = Time.time ; 
 		GuidedMissile = GameObject.FindGameObjectWithTag("guided").GetComponent<WeaponLauncher>() ;
         GuidedMissile.Ammo = PlayerPrefs.GetInt ("guidedmissile") + guidedMissileNum;
         print (GuidedMissile.Ammo);
@@ -162,15 +162,15 @@ public class gui1 : MonoBehaviour
 			}
         if (SceneManager.GetActiveScene().name == "Scene_5" || SceneManager.GetActiveScene().name == "Scene4") 
 		{
-			if (!chk2 && GameObject.FindGameObjectsWithTag ("EnemyJet").Length == 1) {
+			if (!oneRemainingCued && GameObject.FindGameObjectsWithTag ("EnemyJet").Length == 1) {
 				Invoke ("OneRemaining", 2.1f);
-				chk2 = true;
+				oneRemainingCued = true;
 			}
 		}
 
 		if (SceneManager.GetActiveScene().name.EndsWith ("d") && JetController.Landed == true && Player.GetComponent<JetController>().sp < 10f)  {
         
-				if (GameObject.FindGameObjectWithTag("EnemyBase") == null && MF.activeInHierarchy == false && flag == false && MissileBundle.activeInHierarchy == false && GMissileBundle.activeInHierarchy == false)
+				if (GameObject.FindGameObjectWithTag("EnemyBase") == null && MF.activeInHierarchy == false && missionEnded == false && MissileBundle.activeInHierarchy == false && GMissileBundle.activeInHierarchy == false)
 				{
 					MComp = true ;
 					if (GameObject.FindGameObjectWithTag ("MissionComplete") != null) {
@@ -191,7 +191,7 @@ public class gui1 : MonoBehaviour
 
 
 
-                    flag = true;
+                    missionEnded = true;
 
                 if (SceneManager.GetActiveScene().name == "Scene1d")
                     {
@@ -239,7 +239,7 @@ public class gui1 : MonoBehaviour
                     }
                 }
             }
-            else if (GameObject.FindGameObjectWithTag("EnemyJet") == null && MF.activeInHierarchy == false && flag == false && MissileBundle.activeInHierarchy == false && GMissileBundle.activeInHierarchy == false) 
+            else if (GameObject.FindGameObjectWithTag("EnemyJet") == null && MF.activeInHierarchy == false && missionEnded == false && MissileBundle.activeInHierarchy == false && GMissileBundle.activeInHierarchy == false) 
 			{
 				 MComp= true;
 
@@ -261,7 +261,7 @@ public class gui1 : MonoBehaviour
 
 
 
-                flag = true;
+                missionEnded = true;
 
                 if (SceneManager.GetActiveScene().name == "Scene_1")
                 {
@@ -328,11 +328,11 @@ public class gui1 : MonoBehaviour
 
 		if (GetComponent<Timer> ().RemainingTime <= 0f || MFail || GameObject.FindGameObjectWithTag ("Player") == null) 
 		{
-			if (MC.activeInHierarchy == false && flag == false && MissileBundle.activeInHierarchy == false && GMissileBundle.activeInHierarchy == false  && !p)
+			if (MC.activeInHierarchy == false && missionEnded == false && MissileBundle.activeInHierarchy == false && GMissileBundle.activeInHierarchy == false  && !p)
 			{
 				MFail = true ;
 				Invoke ("MFsound", 1f);
-				flag = true;
+				missionEnded = true;
 
 			}
 
@@ -525,7 +525,7 @@ public class gui1 : MonoBehaviour
 	void timeStop()
 	{
 		Time.timeScale = 0f ;
-		Pchk = true ;
+		timeStopped = true ;
 	}
 	public void unpause()
 	{
@@ -566,7 +566,7 @@ public class gui1 : MonoBehaviour
 
 	public void FireGMissile()
 	{
-	    if (Time.time > t + 1.5f) 
+	    if (Time.time > lastGuidedShot + 1.5f) 
 		{
 				if (GuidedMissile.Ammo > 0) {
 				
@@ -588,7 +588,7 @@ public class gui1 : MonoBehaviour
 
 			}
 	
-				t = Time.time ;
+				lastGuidedShot = Time.time ;
 				print (GuidedMissile.Ammo);
             }
 		
