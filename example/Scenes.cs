@@ -389,7 +389,7 @@ public static class Scenes
     {
         var cam = MainCamera();
         cam.AddComponent<MotionBlur>();
-        var rig = Make<hfhhf>("PlayerRig").gameObject;
+        var rig = Make<MoveForward>("PlayerRig").gameObject;
         var player = Make("Player", rig, "Player");
         player.AddComponent<RadarSystem>();
         player.AddComponent<AmmoUsedCost>();

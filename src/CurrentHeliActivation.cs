@@ -8,17 +8,17 @@ public class CurrentHeliActivation : MonoBehaviour {
 	public GameObject Mi17;
 	// Use this for initialization
 	void Awake () {
-		int a = PlayerPrefs.GetInt("HeliNum", 1);
-		if(a == 1)
+		int heliNum = PlayerPrefs.GetInt("HeliNum", 1);
+		if(heliNum == 1)
 		{
 			Appache.SetActive(true);
-		} else if(a == 2) {
+		} else if(heliNum == 2) {
 			Tiger.SetActive(true);
-		} else if(a == 3) {
+		} else if(heliNum == 3) {
 			Cobra.SetActive(true);
-		} else if(a == 4) {
+		} else if(heliNum == 4) {
 			Havoc.SetActive(true);
-		} else if(a == 5) {
+		} else if(heliNum == 5) {
 			Mi17.SetActive(true);
 		}
 	}

@@ -8,7 +8,7 @@ using UnityEngine.UI;
 /// </summary>
 public class Pause : MonoBehaviour {
 
-		public static bool p,Gameover,MissionComplete;
+		public static bool paused,Gameover,MissionComplete;
 		public GameObject TopBar;
 		public GameObject PauseMenu,GameOverDialog,MissionCompdialog;
 		public AudioClip click;
@@ -28,7 +28,7 @@ public class Pause : MonoBehaviour {
 		}
 
 		void Start (){
-				p = false;
+				paused = false;
 				Gameover = false;
 				MissionComplete = false;
 				Tips=new string[6];
@@ -43,9 +43,9 @@ public class Pause : MonoBehaviour {
 
 		void Update () {
 				if (Input.GetKeyDown (KeyCode.Escape)) {
-						if (p == true) {
+						if (paused == true) {
 								unpause ();
-						} else if (p == false) {
+						} else if (paused == false) {
 								pause ();
 						}
 				}
@@ -62,7 +62,7 @@ public class Pause : MonoBehaviour {
 						// needs timeScale to be 0.
 						Invoke ("Timing",0.4f);
 					
-						p = true;
+						paused = true;
 					GameObject.FindGameObjectWithTag("Player").GetComponent<RadarSystem>().enabled=false;
 						AudioListener.pause = true;
 						PauseMenu.SetActive (true);
@@ -90,7 +90,7 @@ public class Pause : MonoBehaviour {
 			GameObject.FindGameObjectWithTag("Player").GetComponent<RadarSystem>().enabled=true;
 					AudioListener.pause = false;
 					
-						p = false;
+						paused = false;
 						PauseMenu.SetActive (false);
 						TopBar.SetActive (true);
 		}
@@ -172,7 +172,7 @@ public class Pause : MonoBehaviour {
 				}
 				TotalCashText.text=TotalCash.ToString()+" $";
 
-			// With p set, Escape goes to unpause, which MissionComplete blocks.
-			p = true;
+			// With paused set, Escape goes to unpause, which MissionComplete blocks.
+			paused = true;
 		}
 }

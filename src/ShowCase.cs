@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class ShowCase : MonoBehaviour {
 		
-		bool sc;
+		bool freeView;
 		public GameObject Nextb;
 		public GameObject Previousb;
 		public GameObject Play;
@@ -16,9 +16,9 @@ public class ShowCase : MonoBehaviour {
 		// Update is called once per frame
 		void Update () {
 
-		// Applied every frame, starting with sc false. Free view hides the navigation buttons and
-		// turns on camRot.
-		if (sc==false) {
+		// Applied every frame, starting with freeView false. Free view hides the navigation buttons
+		// and turns on camRot.
+		if (freeView==false) {
 			
 				Nextb.SetActive(true);
 				Previousb.SetActive(true);
@@ -28,7 +28,7 @@ public class ShowCase : MonoBehaviour {
 
 
 		
-		else if(sc==true){
+		else if(freeView==true){
 				Nextb.SetActive(false);
 				Previousb.SetActive(false);
 				Play.SetActive(false);
@@ -37,6 +37,6 @@ public class ShowCase : MonoBehaviour {
 		}
 
 		public void changeView(){
-				sc=!sc;
+				freeView=!freeView;
 		}
 }

@@ -18,7 +18,7 @@ public class gui1 : MonoBehaviour
     public GameObject Speedmeter ;
     public Image Lmissile;
     public Image Rmissile ;
-    public static bool p ;
+    public static bool paused ;
 	public GameObject PauseMenu;
 	public GameObject gamePlay;
 	public GameObject TopBar;
@@ -80,7 +80,7 @@ public class gui1 : MonoBehaviour
         Time.timeScale = 1f;
 		MComp = false ;
 		MFail = false ;
-		p = false ;
+		paused = false ;
 		lastGuidedShot = Time.time ; 
 		GuidedMissile = GameObject.FindGameObjectWithTag("guided").GetComponent<WeaponLauncher>() ;
         GuidedMissile.Ammo = PlayerPrefs.GetInt ("guidedmissile") + guidedMissileNum;
@@ -328,7 +328,7 @@ public class gui1 : MonoBehaviour
 
 		if (GetComponent<Timer> ().RemainingTime <= 0f || MFail || GameObject.FindGameObjectWithTag ("Player") == null) 
 		{
-			if (MC.activeInHierarchy == false && missionEnded == false && MissileBundle.activeInHierarchy == false && GMissileBundle.activeInHierarchy == false  && !p)
+			if (MC.activeInHierarchy == false && missionEnded == false && MissileBundle.activeInHierarchy == false && GMissileBundle.activeInHierarchy == false  && !paused)
 			{
 				MFail = true ;
 				Invoke ("MFsound", 1f);
@@ -494,7 +494,7 @@ public class gui1 : MonoBehaviour
 		AudioSource.PlayClipAtPoint (ButtonClick, Camera.main.transform.position, PlayerPrefs.GetFloat ("sound"));
 		if(!MComp && !MFail && !MF.activeInHierarchy  && !MC.activeInHierarchy && !MissileBundle.activeInHierarchy && !GMissileBundle.activeInHierarchy)
 		{
-			p = true;
+			paused = true;
 			TopBar.SetActive (false);
 			PauseMenu.SetActive (true);
 			Time.timeScale = 0f;
@@ -534,7 +534,7 @@ public class gui1 : MonoBehaviour
 			TopBar.SetActive (true);
 			PauseMenu.SetActive (false);
 			Time.timeScale = 1f;
-			p = false;
+			paused = false;
 			AccelerometerCalibrator.Calliberate ();
 			AdsManager.Instance.hideBanner();
 		}

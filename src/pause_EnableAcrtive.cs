@@ -19,6 +19,6 @@ public class pause_EnableAcrtive : MonoBehaviour {
     void OnEnable()
     {
         Bg.SetActive(false);
-        gui1.p = false;
+        gui1.paused = false;
     }
 }

@@ -7,7 +7,7 @@ public class translation : MonoBehaviour
 
 	void Start()
 	{
-		Invoke ("a", 2f);
+		Invoke ("StartMultiroll", 2f);
 	}
 
 	// Update is called once per frame
@@ -15,7 +15,7 @@ public class translation : MonoBehaviour
 		transform.Translate (Vector3.forward * Time.deltaTime*50f);
 	}
 
-	void a()
+	void StartMultiroll()
 	{
 		x.SetBool ("Multiroling",true);
         }
